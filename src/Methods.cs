@@ -165,7 +165,7 @@ namespace ValnoRen
                     // Keys are matched case-insensitively and the first match in AllKeys order
                     // wins. A null key throws here, which is logged, and the method returns null;
                     // with no settings at all, null is returned without touching the key.
-                    if (s.ToLower() == key.ToLower())
+                    if (s.ToLowerInvariant() == key.ToLowerInvariant())
                     {
                         return System.Configuration.ConfigurationManager.AppSettings[s] as String;
                     }

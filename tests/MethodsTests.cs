@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -63,6 +64,17 @@ namespace ValnoRen.Tests
             Assert.Equal("Development", methods.getConfigGen("ENVIRONMENT"));
             Assert.Null(methods.getConfigGen("Missing"));
             Assert.Null(methods.getConfigGen(null));
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+            try
+            {
+                Assert.Equal("Development", methods.getConfigGen("ENVIRONMENT"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
