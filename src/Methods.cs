@@ -23,7 +23,6 @@ namespace ValnoRen
         /// </summary> 
         public string GetLogFileName()
         {
-            string path = null;
             // This lists every appender in the repository that holds this logger, not only those
             // attached to it.
             var appenders = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType).Logger.Repository.GetAppenders();
@@ -35,11 +34,10 @@ namespace ValnoRen
                 {                    
                     // The first matching appender in repository order wins. With no file appender
                     // the result is null.
-                    path = ((FileAppender)appender).File;
-                    return path;
+                    return ((FileAppender)appender).File;
                 }
             }
-            return path;
+            return null;
         }
 
         /// <summary>
@@ -125,14 +123,11 @@ namespace ValnoRen
         public string GetHostName(string hostString)
         {
             // On any failure the empty string is returned.
-            string retStr = "";
-
             try
             {
                 // Hostname kullanarak host bilgisini bul
                 IPHostEntry hostEntry = Dns.GetHostEntry(hostString);
-                retStr = hostEntry.HostName;
-                return retStr;
+                return hostEntry.HostName;
             }
             catch (SocketException ex)
             {
@@ -146,7 +141,7 @@ namespace ValnoRen
             {
                 log.Error("", ex);
             }
-            return retStr;
+            return "";
         }
 
         /// <summary>
