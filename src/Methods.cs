@@ -154,15 +154,14 @@ namespace ValnoRen
         {
             try
             {
-                String[] arr = System.Configuration.ConfigurationManager.AppSettings.AllKeys;
-                foreach (var s in arr)
+                foreach (var s in System.Configuration.ConfigurationManager.AppSettings.AllKeys)
                 {
                     // Keys are matched case-insensitively and the first match in AllKeys order
                     // wins. A null key throws here, which is logged, and the method returns null;
                     // with no settings at all, null is returned without touching the key.
                     if (s.ToLowerInvariant() == key.ToLowerInvariant())
                     {
-                        return System.Configuration.ConfigurationManager.AppSettings[s] as String;
+                        return System.Configuration.ConfigurationManager.AppSettings[s];
                     }
                 }
             }
